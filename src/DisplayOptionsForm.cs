@@ -1,0 +1,17 @@
+namespace DaldaVan{
+  using System.Windows.Forms;
+  using System.Runtime.CompilerServices;
+  using Microsoft.VisualBasic.CompilerServices;
+
+	public partial class DisplayOptionsForm : SelectionForm
+	{
+		public DisplayOptionsForm(Form pParent) : base(pParent)
+		{
+	  }
+	  
+    public unsafe override void SelectionChanged()
+    {
+      *(int*)(((byte*)LL_GetGraphics()) + 32) = this.Selected;
+    }
+	}
+}

@@ -1,0 +1,474 @@
+namespace DaldaVan{
+  using System;
+  using System.ComponentModel;
+  using System.Drawing;
+  using System.Runtime.InteropServices;
+  using System.Timers;
+  using System.Windows.Forms;
+
+
+	public partial class SelectionForm : Form
+	{
+		/// <summary>
+		/// Selected is an absolute index across all pages, not a slot on the current page;
+		/// PageNumber is zero-based.
+		/// </summary>
+		protected int TotalPages               = 0;
+		protected int PageNumber               = 0;
+		protected int Selected                 = 0;
+		protected int NumOfSelections          = 0;
+		/// <summary>
+		/// NumControls is the number of choice slots per page, and SelectionArray must hold at
+		/// least that many buttons.
+		/// </summary>
+		protected int NumControls              = 0;
+
+		protected Image GreyButton             = null;
+		protected Image SelectedButton         = null;
+		protected Image NormalButton           = null;
+
+		protected string[] SelectionNamesArray = null;
+		protected Button[] SelectionArray      = null;
+		protected Form m_pParent               = null;
+
+		private System.Windows.Forms.Button Selection0;
+		private System.Windows.Forms.Button Selection1;
+		private System.Windows.Forms.Button Selection2;
+		private System.Windows.Forms.Button Selection3;
+		private System.Windows.Forms.Button Selection4;
+		private System.Windows.Forms.Button Selection8;
+		private System.Windows.Forms.Button Selection7;
+		private System.Windows.Forms.Button Selection6;
+		private System.Windows.Forms.Button Selection5;
+		private System.Windows.Forms.Button PrevPage;
+		private System.Windows.Forms.Button NextPage;
+		private System.Windows.Forms.Button CancelButton;
+		private System.Windows.Forms.Button OkButton;
+		private System.ComponentModel.Container components;
+
+		/// <summary>
+		/// If InitializeComponent throws, the form is disposed so the controls it already created
+		/// are released.
+		/// </summary>
+		public SelectionForm()
+		{
+			bool initialized = false;
+			try{
+			InitializeComponent();
+			initialized = true;
+			}
+			finally
+			{
+				if (!initialized)
+					base.Dispose(true);
+			}
+		}
+		
+		private void InitializeComponent()
+		{
+			ComponentResourceManager localComponentResourceManager = new ComponentResourceManager(typeof(SelectionForm));
+			this.Selection0 = new System.Windows.Forms.Button();
+			this.Selection1 = new System.Windows.Forms.Button();
+			this.Selection2 = new System.Windows.Forms.Button();
+			this.Selection3 = new System.Windows.Forms.Button();
+			this.Selection4 = new System.Windows.Forms.Button();
+			this.Selection8 = new System.Windows.Forms.Button();
+			this.Selection7 = new System.Windows.Forms.Button();
+			this.Selection6 = new System.Windows.Forms.Button();
+			this.Selection5 = new System.Windows.Forms.Button();
+			this.PrevPage = new System.Windows.Forms.Button();
+			this.NextPage = new System.Windows.Forms.Button();
+			this.CancelButton = new System.Windows.Forms.Button();
+			this.OkButton = new System.Windows.Forms.Button();
+			base.SuspendLayout();
+			localComponentResourceManager.ApplyResources(this.Selection0, "Selection0");
+			this.Selection0.FlatAppearance.BorderSize = 0;
+			Color local1 = Color.White;
+			this.Selection0.FlatAppearance.CheckedBackColor = local1;
+			Color local2 = Color.White;
+			this.Selection0.FlatAppearance.MouseDownBackColor = local2;
+			Color local3 = Color.White;
+			this.Selection0.FlatAppearance.MouseOverBackColor = local3;
+			Color local4 = Color.White;
+			this.Selection0.ForeColor = local4;
+			this.Selection0.Name = "Selection0";
+			this.Selection0.UseVisualStyleBackColor = true;
+			this.Selection0.Click += new System.EventHandler(this.SelectionClicked);
+			localComponentResourceManager.ApplyResources(this.Selection1, "Selection1");
+			this.Selection1.FlatAppearance.BorderSize = 0;
+			Color local5 = Color.White;
+			this.Selection1.FlatAppearance.CheckedBackColor = local5;
+			Color local6 = Color.White;
+			this.Selection1.FlatAppearance.MouseDownBackColor = local6;
+			Color local7 = Color.White;
+			this.Selection1.FlatAppearance.MouseOverBackColor = local7;
+			Color local8 = Color.White;
+			this.Selection1.ForeColor = local8;
+			this.Selection1.Name = "Selection1";
+			this.Selection1.UseVisualStyleBackColor = true;
+			this.Selection1.Click += new System.EventHandler(this.SelectionClicked);
+			localComponentResourceManager.ApplyResources(this.Selection2, "Selection2");
+			this.Selection2.FlatAppearance.BorderSize = 0;
+			Color local9 = Color.White;
+			this.Selection2.FlatAppearance.CheckedBackColor = local9;
+			Color local10 = Color.White;
+			this.Selection2.FlatAppearance.MouseDownBackColor = local10;
+			Color local11 = Color.White;
+			this.Selection2.FlatAppearance.MouseOverBackColor = local11;
+			Color local12 = Color.White;
+			this.Selection2.ForeColor = local12;
+			this.Selection2.Name = "Selection2";
+			this.Selection2.UseVisualStyleBackColor = true;
+			this.Selection2.Click += new System.EventHandler(this.SelectionClicked);
+			localComponentResourceManager.ApplyResources(this.Selection3, "Selection3");
+			this.Selection3.FlatAppearance.BorderSize = 0;
+			Color local13 = Color.White;
+			this.Selection3.FlatAppearance.CheckedBackColor = local13;
+			Color local14 = Color.White;
+			this.Selection3.FlatAppearance.MouseDownBackColor = local14;
+			Color local15 = Color.White;
+			this.Selection3.FlatAppearance.MouseOverBackColor = local15;
+			Color local16 = Color.White;
+			this.Selection3.ForeColor = local16;
+			this.Selection3.Name = "Selection3";
+			this.Selection3.UseVisualStyleBackColor = true;
+			this.Selection3.Click += new System.EventHandler(this.SelectionClicked);
+			localComponentResourceManager.ApplyResources(this.Selection4, "Selection4");
+			this.Selection4.FlatAppearance.BorderSize = 0;
+			Color local17 = Color.White;
+			this.Selection4.FlatAppearance.CheckedBackColor = local17;
+			Color local18 = Color.White;
+			this.Selection4.FlatAppearance.MouseDownBackColor = local18;
+			Color local19 = Color.White;
+			this.Selection4.FlatAppearance.MouseOverBackColor = local19;
+			Color local20 = Color.White;
+			this.Selection4.ForeColor = local20;
+			this.Selection4.Name = "Selection4";
+			this.Selection4.UseVisualStyleBackColor = true;
+			this.Selection4.Click += new System.EventHandler(this.SelectionClicked);
+			localComponentResourceManager.ApplyResources(this.Selection8, "Selection8");
+			this.Selection8.FlatAppearance.BorderSize = 0;
+			Color local21 = Color.White;
+			this.Selection8.FlatAppearance.CheckedBackColor = local21;
+			Color local22 = Color.White;
+			this.Selection8.FlatAppearance.MouseDownBackColor = local22;
+			Color local23 = Color.White;
+			this.Selection8.FlatAppearance.MouseOverBackColor = local23;
+			Color local24 = Color.White;
+			this.Selection8.ForeColor = local24;
+			this.Selection8.Name = "Selection8";
+			this.Selection8.UseVisualStyleBackColor = true;
+			this.Selection8.Click += new System.EventHandler(this.SelectionClicked);
+			localComponentResourceManager.ApplyResources(this.Selection7, "Selection7");
+			this.Selection7.FlatAppearance.BorderSize = 0;
+			Color local25 = Color.White;
+			this.Selection7.FlatAppearance.CheckedBackColor = local25;
+			Color local26 = Color.White;
+			this.Selection7.FlatAppearance.MouseDownBackColor = local26;
+			Color local27 = Color.White;
+			this.Selection7.FlatAppearance.MouseOverBackColor = local27;
+			Color local28 = Color.White;
+			this.Selection7.ForeColor = local28;
+			this.Selection7.Name = "Selection7";
+			this.Selection7.UseVisualStyleBackColor = true;
+			this.Selection7.Click += new System.EventHandler(this.SelectionClicked);
+			localComponentResourceManager.ApplyResources(this.Selection6, "Selection6");
+			this.Selection6.FlatAppearance.BorderSize = 0;
+			Color local29 = Color.White;
+			this.Selection6.FlatAppearance.CheckedBackColor = local29;
+			Color local30 = Color.White;
+			this.Selection6.FlatAppearance.MouseDownBackColor = local30;
+			Color local31 = Color.White;
+			this.Selection6.FlatAppearance.MouseOverBackColor = local31;
+			Color local32 = Color.White;
+			this.Selection6.ForeColor = local32;
+			this.Selection6.Name = "Selection6";
+			this.Selection6.UseVisualStyleBackColor = true;
+			this.Selection6.Click += new System.EventHandler(this.SelectionClicked);
+			localComponentResourceManager.ApplyResources(this.Selection5, "Selection5");
+			this.Selection5.FlatAppearance.BorderSize = 0;
+			Color local33 = Color.White;
+			this.Selection5.FlatAppearance.CheckedBackColor = local33;
+			Color local34 = Color.White;
+			this.Selection5.FlatAppearance.MouseDownBackColor = local34;
+			Color local35 = Color.White;
+			this.Selection5.FlatAppearance.MouseOverBackColor = local35;
+			Color local36 = Color.White;
+			this.Selection5.ForeColor = local36;
+			this.Selection5.Name = "Selection5";
+			this.Selection5.UseVisualStyleBackColor = true;
+			this.Selection5.Click += new System.EventHandler(this.SelectionClicked);
+			localComponentResourceManager.ApplyResources(this.PrevPage, "PrevPage");
+			this.PrevPage.FlatAppearance.BorderSize = 0;
+			Color local37 = Color.White;
+			this.PrevPage.FlatAppearance.CheckedBackColor = local37;
+			Color local38 = Color.White;
+			this.PrevPage.FlatAppearance.MouseDownBackColor = local38;
+			Color local39 = Color.White;
+			this.PrevPage.FlatAppearance.MouseOverBackColor = local39;
+			Color local40 = Color.White;
+			this.PrevPage.ForeColor = local40;
+			this.PrevPage.Name = "PrevPage";
+			this.PrevPage.UseVisualStyleBackColor = true;
+			this.PrevPage.Click += new System.EventHandler(this.PrevPage_Click);
+			localComponentResourceManager.ApplyResources(this.NextPage, "NextPage");
+			this.NextPage.FlatAppearance.BorderSize = 0;
+			Color local41 = Color.White;
+			this.NextPage.FlatAppearance.CheckedBackColor = local41;
+			Color local42 = Color.White;
+			this.NextPage.FlatAppearance.MouseDownBackColor = local42;
+			Color local43 = Color.White;
+			this.NextPage.FlatAppearance.MouseOverBackColor = local43;
+			Color local44 = Color.White;
+			this.NextPage.ForeColor = local44;
+			this.NextPage.Name = "NextPage";
+			this.NextPage.UseVisualStyleBackColor = true;
+			this.NextPage.Click += new System.EventHandler(this.NextPage_Click);
+			localComponentResourceManager.ApplyResources(this.CancelButton, "CancelButton");
+			this.CancelButton.FlatAppearance.BorderSize = 0;
+			Color local45 = Color.White;
+			this.CancelButton.FlatAppearance.CheckedBackColor = local45;
+			Color local46 = Color.White;
+			this.CancelButton.FlatAppearance.MouseDownBackColor = local46;
+			Color local47 = Color.White;
+			this.CancelButton.FlatAppearance.MouseOverBackColor = local47;
+			Color local48 = Color.White;
+			this.CancelButton.ForeColor = local48;
+			this.CancelButton.Name = "CancelButton";
+			this.CancelButton.UseVisualStyleBackColor = true;
+			this.CancelButton.Click += new System.EventHandler(this.CancelButton_Click);
+			localComponentResourceManager.ApplyResources(this.OkButton, "OkButton");
+			this.OkButton.FlatAppearance.BorderSize = 0;
+			Color local49 = Color.White;
+			this.OkButton.FlatAppearance.CheckedBackColor = local49;
+			Color local50 = Color.White;
+			this.OkButton.FlatAppearance.MouseDownBackColor = local50;
+			Color local51 = Color.White;
+			this.OkButton.FlatAppearance.MouseOverBackColor = local51;
+			Color local52 = Color.White;
+			this.OkButton.ForeColor = local52;
+			this.OkButton.Name = "OkButton";
+			this.OkButton.UseVisualStyleBackColor = true;
+			this.OkButton.Click += new System.EventHandler(this.OkButton_Click);
+			localComponentResourceManager.ApplyResources(this, "$this");
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			Color local53 = Color.White;
+			base.BackColor = local53;
+			this.ControlBox = false;
+			base.Controls.Add(this.CancelButton);
+			base.Controls.Add(this.OkButton);
+			base.Controls.Add(this.NextPage);
+			base.Controls.Add(this.PrevPage);
+			base.Controls.Add(this.Selection8);
+			base.Controls.Add(this.Selection7);
+			base.Controls.Add(this.Selection6);
+			base.Controls.Add(this.Selection5);
+			base.Controls.Add(this.Selection4);
+			base.Controls.Add(this.Selection3);
+			base.Controls.Add(this.Selection2);
+			base.Controls.Add(this.Selection1);
+			base.Controls.Add(this.Selection0);
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+			this.MaximizeBox = false;
+			this.MinimizeBox = false;
+			this.Name = "SelectionForm";
+			this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
+			base.ResumeLayout(false);
+		}
+    
+		/// <summary>
+		/// SelectionChanged runs before OnOkClick so the current choice is written before the save
+		/// hook runs. The parent is then shown and restored from minimised.
+		/// </summary>
+		private void OkButton_Click(System.Object sender, System.EventArgs e)
+		{
+			this.SelectionChanged();
+			this.OnOkClick();
+			
+			this.Close();
+			this.m_pParent.Show();
+			this.m_pParent.WindowState = FormWindowState.Normal;
+		}
+
+		/// <summary>
+		/// SelectionChanged is not called here; the restore hook must undo values that earlier
+		/// clicks already wrote.
+		/// </summary>
+		private void CancelButton_Click(System.Object sender, System.EventArgs e)
+		{
+			this.OnCancelClick();
+			
+			this.Close();
+			this.m_pParent.Show();
+			this.m_pParent.WindowState = FormWindowState.Normal;
+		}
+		                                         
+		/// <summary>
+		/// Slot i on the page maps to absolute index PageNumber*NumControls + i. For example, page
+		/// 2 with 9 slots and slot 4 gives 22. A click writes the choice at once and redraws the
+		/// highlight.
+		/// </summary>
+		private void SelectionClicked(System.Object sender, System.EventArgs e)
+		{                     
+		  /* figure out what button was clicked */
+			for(int i = 0; i < this.NumControls; i++){
+				if( (i < this.NumOfSelections) && (this.SelectionArray[i] == sender) )
+				{
+					this.Selected = this.PageNumber*this.NumControls + i;
+					this.SelectionChanged();
+					this.SetUpPage();
+					break;
+				}
+			}
+		}
+		
+    public virtual void SelectionChanged()
+    {
+    }
+    
+    public virtual void OnOkClick()
+    {
+    }
+
+    public virtual void OnCancelClick()
+    {
+    }
+		
+		/// <summary>
+		/// Names must hold at least Num entries. The form always opens on the first page, even when
+		/// SelectedRef lies on a later page.
+		/// </summary>
+		public void SetUpForm(string[] Names, int Num, int SelectedRef)
+		{
+			this.NumOfSelections = Num;
+			this.Selected = SelectedRef;
+  		this.SelectionNamesArray = Names;
+
+			// Float division makes the ceiling round up. For example, 20 choices at 9 per page
+			// gives 3 pages.
+			this.TotalPages = (int)System.Math.Ceiling(this.NumOfSelections/(float)this.NumControls);
+			this.PageNumber = 0;
+			this.SetUpPage();
+		}
+
+		/// <summary>
+		/// Copies Num null-terminated native byte strings into managed strings before the page is
+		/// drawn.
+		/// </summary>
+		public unsafe void SetUpForm(sbyte** pNames, int Num, int SelectedRef)
+		{
+			this.NumOfSelections = Num;
+			this.Selected = SelectedRef;
+			this.SelectionNamesArray = new string[Num];
+			
+			for(int i = 0; i < this.NumOfSelections; ++i)
+			{
+			  this.SelectionNamesArray[i] = new string((*(pNames + i)));
+			}
+
+			this.TotalPages = (int)System.Math.Ceiling(this.NumOfSelections/(float)this.NumControls);
+			this.PageNumber = 0;
+			this.SetUpPage();
+		}
+
+		/// <summary>
+		/// Same as above for null-terminated wide-character strings.
+		/// </summary>
+		public unsafe void SetUpForm(char** pNames, int Num, int SelectedRef)
+		{
+			this.NumOfSelections = Num;
+			this.Selected = SelectedRef;
+			this.SelectionNamesArray = new string[Num];
+			
+			for(int i = 0; i < this.NumOfSelections; ++i)
+			{
+			  this.SelectionNamesArray[i] = new string((*(pNames + i)));
+			}
+
+			this.TotalPages = (int)System.Math.Ceiling(this.NumOfSelections/(float)this.NumControls);
+			this.PageNumber = 0;
+			this.SetUpPage();
+		}
+		
+		/// <summary>
+		/// Slots past the last choice are blanked, greyed and disabled, so the last page may be
+		/// partly filled.
+		/// </summary>
+		public void  SetUpPage()
+		{
+			for(int i = 0; i < this.NumControls; i++)
+			{
+				int id = (this.PageNumber*this.NumControls) + i;
+				if( id < this.NumOfSelections)
+				{
+				  this.SelectionArray[i].Enabled = true;
+				  if (id == this.Selected)
+				    this.SelectionArray[i].BackgroundImage = this.SelectedButton;
+				  else
+				    this.SelectionArray[i].BackgroundImage = this.NormalButton;
+				  this.SelectionArray[i].Text = this.SelectionNamesArray[id];
+				}
+				else
+				{
+				  this.SelectionArray[i].Text = "";
+				  this.SelectionArray[i].BackgroundImage = this.GreyButton;
+				  this.SelectionArray[i].Enabled = false;
+				}
+			}
+			
+			if (this.PageNumber == 0)
+				this.PrevPage.Hide();
+			else
+			  this.PrevPage.Show();
+			  
+			if (this.TotalPages <= 1)
+				this.NextPage.Hide();
+			else				
+			  this.NextPage.Show();
+
+			// This check must follow the one above: it hides Next on the last page even when there
+			// are several pages.
+			if (this.PageNumber == (this.TotalPages-1) )
+				this.NextPage.Hide();
+			
+		}
+		
+		private void PrevPage_Click(System.Object sender, System.EventArgs e)
+		{
+			if(this.PageNumber > 0)
+				this.PageNumber--;
+			
+			this.SetUpPage();
+		}
+
+		private void NextPage_Click(System.Object sender, System.EventArgs e)
+		{
+			// There is no upper bound here; the button is hidden on the last page by SetUpPage.
+			this.PageNumber++;
+			this.SetUpPage();
+		}
+	
+		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+		  if (disposing)
+		  {
+		    // The base form is disposed even if disposing the component container throws.
+		    try
+		    {
+		      System.ComponentModel.IContainer container = this.components;
+		      if (container != null)
+		        container.Dispose();
+		    }
+		    finally
+		    {
+		      base.Dispose(true);
+		    }
+		  }
+		  else
+		  {
+		    base.Dispose(false);
+		  }
+		}
+	}
+}
