@@ -8,6 +8,7 @@ namespace DaldaVan
     using System.Runtime.ExceptionServices;
     using System.Security;
     using System.Windows.Forms;
+    using static DaldaVan.LauncherLibrary;
 
     public partial class AdvancedGraphics : Form
     {
@@ -71,7 +72,7 @@ namespace DaldaVan
 
         /// <summary>
         /// Order matters here. The parent must be stored before any button can close this form, and
-        /// the window handle passed to Module1.cby is only read after InitializeComponent and
+        /// the window handle passed to Utilities.RegisterWindow is only read after InitializeComponent and
         /// LoadForm have built the controls.
         /// </summary>
         public unsafe AdvancedGraphics(Form pParent)
@@ -79,10 +80,22 @@ namespace DaldaVan
             this.m_pParent = pParent;
             this.InitializeComponent();
             this.LoadForm();
-            this.Cursor = Module1.azg();
-            Module1.cbt();
+            this.Cursor = Resources.GetCursor();
+            Utilities.SetWindowText();
             // Reading base.Handle forces the native window to be created if it does not exist yet.
-            Module1.cby((HWND__*) base.Handle.ToPointer());
+            Utilities.RegisterWindow(base.Handle.ToPointer());
+        }
+
+        /// <summary>
+        /// Loads the button images and draws the current values without marking the settings as
+        /// changed.
+        /// </summary>
+        private void LoadForm()
+        {
+            this.GreyButton = Resources.GreyButton;
+            this.SelectedButton = Resources.SelectedButton;
+            this.NormalButton = Resources.NormalButton;
+            this.SetUpForm(false);
         }
 
         private void DisposeComponents()
@@ -537,11 +550,11 @@ namespace DaldaVan
         /// </summary>
         private unsafe void SetUpForm([MarshalAs(UnmanagedType.U1)] bool bFromClickEvent)
         {
-            // The settings block from Module1.bsa() holds five one-byte flags at consecutive
+            // The settings block from LL_GetGraphics() holds five one-byte flags at consecutive
             // offsets: 60 (0x3C) ambient, 0x3D aliasing, 0x3E blur, 0x3F splash and 0x40 vsync.
             // Any nonzero byte counts as on, so only the byte at each offset may be read or
             // written here.
-            if (*((sbyte*) ((byte*) Module1.bsa() + 60)) != 0)
+            if (*((sbyte*) ((byte*) LL_GetGraphics() + 60)) != 0)
             {
                 this.AmbientOn.BackgroundImage = this.SelectedButton;
                 this.AmbientOff.BackgroundImage = this.NormalButton;
@@ -551,7 +564,7 @@ namespace DaldaVan
                 this.AmbientOn.BackgroundImage = this.NormalButton;
                 this.AmbientOff.BackgroundImage = this.SelectedButton;
             }
-            if (*((sbyte*) ((byte*) Module1.bsa() + 0x3d)) != 0)
+            if (*((sbyte*) ((byte*) LL_GetGraphics() + 0x3d)) != 0)
             {
                 this.AliasingOn.BackgroundImage = this.SelectedButton;
                 this.AliasingOff.BackgroundImage = this.NormalButton;
@@ -561,7 +574,7 @@ namespace DaldaVan
                 this.AliasingOn.BackgroundImage = this.NormalButton;
                 this.AliasingOff.BackgroundImage = this.SelectedButton;
             }
-            if (*((sbyte*) ((byte*) Module1.bsa() + 0x3e)) != 0)
+            if (*((sbyte*) ((byte*) LL_GetGraphics() + 0x3e)) != 0)
             {
                 this.BlurOn.BackgroundImage = this.SelectedButton;
                 this.BlurOff.BackgroundImage = this.NormalButton;
@@ -571,7 +584,7 @@ namespace DaldaVan
                 this.BlurOn.BackgroundImage = this.NormalButton;
                 this.BlurOff.BackgroundImage = this.SelectedButton;
             }
-            if (*((sbyte*) ((byte*) Module1.bsa() + 0x3f)) != 0)
+            if (*((sbyte*) ((byte*) LL_GetGraphics() + 0x3f)) != 0)
             {
                 this.SplashOn.BackgroundImage = this.SelectedButton;
                 this.SplashOff.BackgroundImage = this.NormalButton;
@@ -581,7 +594,7 @@ namespace DaldaVan
                 this.SplashOn.BackgroundImage = this.NormalButton;
                 this.SplashOff.BackgroundImage = this.SelectedButton;
             }
-            if (*((sbyte*) ((byte*) Module1.bsa() + 0x40)) != 0)
+            if (*((sbyte*) ((byte*) LL_GetGraphics() + 0x40)) != 0)
             {
                 this.vsyncon.BackgroundImage = this.SelectedButton;
                 this.vsyncoff.BackgroundImage = this.NormalButton;
@@ -594,7 +607,7 @@ namespace DaldaVan
             // Four 4-byte ints follow the flags: 40 (0x28) texture, 0x2C water, 0x30 model and
             // 0x34 shadow. They sit back to back, ending at 0x34 + 4 = 0x38, just below the first
             // flag at 60. Changing any offset or width would shift into a neighbouring setting.
-            if (*((int*) ((byte*) Module1.bsa() + 0x2c)) == 0)
+            if (*((int*) ((byte*) LL_GetGraphics() + 0x2c)) == 0)
             {
                 this.Water0.BackgroundImage = this.SelectedButton;
             }
@@ -602,7 +615,7 @@ namespace DaldaVan
             {
                 this.Water0.BackgroundImage = this.NormalButton;
             }
-            if (*((int*) ((byte*) Module1.bsa() + 0x2c)) == 1)
+            if (*((int*) ((byte*) LL_GetGraphics() + 0x2c)) == 1)
             {
                 this.Water1.BackgroundImage = this.SelectedButton;
             }
@@ -610,7 +623,7 @@ namespace DaldaVan
             {
                 this.Water1.BackgroundImage = this.NormalButton;
             }
-            if (*((int*) ((byte*) Module1.bsa() + 0x2c)) == 2)
+            if (*((int*) ((byte*) LL_GetGraphics() + 0x2c)) == 2)
             {
                 this.Water2.BackgroundImage = this.SelectedButton;
             }
@@ -618,7 +631,7 @@ namespace DaldaVan
             {
                 this.Water2.BackgroundImage = this.NormalButton;
             }
-            if (*((int*) ((byte*) Module1.bsa() + 40)) == 0)
+            if (*((int*) ((byte*) LL_GetGraphics() + 40)) == 0)
             {
                 this.Texture0.BackgroundImage = this.SelectedButton;
             }
@@ -626,7 +639,7 @@ namespace DaldaVan
             {
                 this.Texture0.BackgroundImage = this.NormalButton;
             }
-            if (*((int*) ((byte*) Module1.bsa() + 40)) == 1)
+            if (*((int*) ((byte*) LL_GetGraphics() + 40)) == 1)
             {
                 this.Texture1.BackgroundImage = this.SelectedButton;
             }
@@ -634,7 +647,7 @@ namespace DaldaVan
             {
                 this.Texture1.BackgroundImage = this.NormalButton;
             }
-            if (*((int*) ((byte*) Module1.bsa() + 40)) == 2)
+            if (*((int*) ((byte*) LL_GetGraphics() + 40)) == 2)
             {
                 this.Texture2.BackgroundImage = this.SelectedButton;
             }
@@ -642,7 +655,7 @@ namespace DaldaVan
             {
                 this.Texture2.BackgroundImage = this.NormalButton;
             }
-            if (*((int*) ((byte*) Module1.bsa() + 0x30)) == 0)
+            if (*((int*) ((byte*) LL_GetGraphics() + 0x30)) == 0)
             {
                 this.Model0.BackgroundImage = this.SelectedButton;
             }
@@ -650,7 +663,7 @@ namespace DaldaVan
             {
                 this.Model0.BackgroundImage = this.NormalButton;
             }
-            if (*((int*) ((byte*) Module1.bsa() + 0x30)) == 1)
+            if (*((int*) ((byte*) LL_GetGraphics() + 0x30)) == 1)
             {
                 this.Model1.BackgroundImage = this.SelectedButton;
             }
@@ -658,7 +671,7 @@ namespace DaldaVan
             {
                 this.Model1.BackgroundImage = this.NormalButton;
             }
-            if (*((int*) ((byte*) Module1.bsa() + 0x30)) == 2)
+            if (*((int*) ((byte*) LL_GetGraphics() + 0x30)) == 2)
             {
                 this.Model2.BackgroundImage = this.SelectedButton;
             }
@@ -666,7 +679,7 @@ namespace DaldaVan
             {
                 this.Model2.BackgroundImage = this.NormalButton;
             }
-            if (*((int*) ((byte*) Module1.bsa() + 0x34)) == 0)
+            if (*((int*) ((byte*) LL_GetGraphics() + 0x34)) == 0)
             {
                 this.Shadow0.BackgroundImage = this.SelectedButton;
             }
@@ -674,7 +687,7 @@ namespace DaldaVan
             {
                 this.Shadow0.BackgroundImage = this.NormalButton;
             }
-            if (*((int*) ((byte*) Module1.bsa() + 0x34)) == 1)
+            if (*((int*) ((byte*) LL_GetGraphics() + 0x34)) == 1)
             {
                 this.Shadow1.BackgroundImage = this.SelectedButton;
             }
@@ -682,7 +695,7 @@ namespace DaldaVan
             {
                 this.Shadow1.BackgroundImage = this.NormalButton;
             }
-            if (*((int*) ((byte*) Module1.bsa() + 0x34)) == 2)
+            if (*((int*) ((byte*) LL_GetGraphics() + 0x34)) == 2)
             {
                 this.Shadow2.BackgroundImage = this.SelectedButton;
             }
@@ -694,7 +707,7 @@ namespace DaldaVan
             // not mark the settings as changed.
             if (bFromClickEvent)
             {
-                *((int*) ((byte*) Module1.bsa() + 0x24)) = 3;
+                *((int*) ((byte*) LL_GetGraphics() + 0x24)) = 3;
             }
         }
 
@@ -704,55 +717,55 @@ namespace DaldaVan
         /// </summary>
         private unsafe void AmbientOn_Click(object sender, EventArgs e)
         {
-            *((sbyte*) ((byte*) Module1.bsa() + 60)) = 1;
+            *((sbyte*) ((byte*) LL_GetGraphics() + 60)) = 1;
             this.SetUpForm(true);
         }
 
         private unsafe void AmbientOff_Click(object sender, EventArgs e)
         {
-            *((sbyte*) ((byte*) Module1.bsa() + 60)) = 0;
+            *((sbyte*) ((byte*) LL_GetGraphics() + 60)) = 0;
             this.SetUpForm(true);
         }
 
         private unsafe void AliasingOn_Click(object sender, EventArgs e)
         {
-            *((sbyte*) ((byte*) Module1.bsa() + 0x3d)) = 1;
+            *((sbyte*) ((byte*) LL_GetGraphics() + 0x3d)) = 1;
             this.SetUpForm(true);
         }
 
         private unsafe void AliasingOff_Click(object sender, EventArgs e)
         {
-            *((sbyte*) ((byte*) Module1.bsa() + 0x3d)) = 0;
+            *((sbyte*) ((byte*) LL_GetGraphics() + 0x3d)) = 0;
             this.SetUpForm(true);
         }
 
         private unsafe void BlurOn_Click(object sender, EventArgs e)
         {
-            *((sbyte*) ((byte*) Module1.bsa() + 0x3e)) = 1;
+            *((sbyte*) ((byte*) LL_GetGraphics() + 0x3e)) = 1;
             this.SetUpForm(true);
         }
 
         private unsafe void BlurOff_Click(object sender, EventArgs e)
         {
-            *((sbyte*) ((byte*) Module1.bsa() + 0x3e)) = 0;
+            *((sbyte*) ((byte*) LL_GetGraphics() + 0x3e)) = 0;
             this.SetUpForm(true);
         }
 
         private unsafe void SplashOn_Click(object sender, EventArgs e)
         {
-            *((sbyte*) ((byte*) Module1.bsa() + 0x3f)) = 1;
+            *((sbyte*) ((byte*) LL_GetGraphics() + 0x3f)) = 1;
             this.SetUpForm(true);
         }
 
         private unsafe void SplashOff_Click(object sender, EventArgs e)
         {
-            *((sbyte*) ((byte*) Module1.bsa() + 0x3f)) = 0;
+            *((sbyte*) ((byte*) LL_GetGraphics() + 0x3f)) = 0;
             this.SetUpForm(true);
         }
 
         private unsafe void Water0_Click(object sender, EventArgs e)
         {
-            *((int*) ((byte*) Module1.bsa() + 0x2c)) = 0;
+            *((int*) ((byte*) LL_GetGraphics() + 0x2c)) = 0;
             this.SetUpForm(true);
         }
 
@@ -761,79 +774,79 @@ namespace DaldaVan
         /// </summary>
         private unsafe void Water1_Click(object sender, EventArgs e)
         {
-            *((int*) ((byte*) Module1.bsa() + 0x2c)) = 1;
+            *((int*) ((byte*) LL_GetGraphics() + 0x2c)) = 1;
             this.SetUpForm(true);
         }
 
         private unsafe void Water2_Click(object sender, EventArgs e)
         {
-            *((int*) ((byte*) Module1.bsa() + 0x2c)) = 2;
+            *((int*) ((byte*) LL_GetGraphics() + 0x2c)) = 2;
             this.SetUpForm(true);
         }
 
         private unsafe void Texture0_Click(object sender, EventArgs e)
         {
-            *((int*) ((byte*) Module1.bsa() + 40)) = 0;
+            *((int*) ((byte*) LL_GetGraphics() + 40)) = 0;
             this.SetUpForm(true);
         }
 
         private unsafe void Texture1_Click(object sender, EventArgs e)
         {
-            *((int*) ((byte*) Module1.bsa() + 40)) = 1;
+            *((int*) ((byte*) LL_GetGraphics() + 40)) = 1;
             this.SetUpForm(true);
         }
 
         private unsafe void Texture2_Click(object sender, EventArgs e)
         {
-            *((int*) ((byte*) Module1.bsa() + 40)) = 2;
+            *((int*) ((byte*) LL_GetGraphics() + 40)) = 2;
             this.SetUpForm(true);
         }
 
         private unsafe void Model0_Click(object sender, EventArgs e)
         {
-            *((int*) ((byte*) Module1.bsa() + 0x30)) = 0;
+            *((int*) ((byte*) LL_GetGraphics() + 0x30)) = 0;
             this.SetUpForm(true);
         }
 
         private unsafe void Model1_Click(object sender, EventArgs e)
         {
-            *((int*) ((byte*) Module1.bsa() + 0x30)) = 1;
+            *((int*) ((byte*) LL_GetGraphics() + 0x30)) = 1;
             this.SetUpForm(true);
         }
 
         private unsafe void Model2_Click(object sender, EventArgs e)
         {
-            *((int*) ((byte*) Module1.bsa() + 0x30)) = 2;
+            *((int*) ((byte*) LL_GetGraphics() + 0x30)) = 2;
             this.SetUpForm(true);
         }
 
         private unsafe void Shadow0_Click(object sender, EventArgs e)
         {
-            *((int*) ((byte*) Module1.bsa() + 0x34)) = 0;
+            *((int*) ((byte*) LL_GetGraphics() + 0x34)) = 0;
             this.SetUpForm(true);
         }
 
         private unsafe void Shadow1_Click(object sender, EventArgs e)
         {
-            *((int*) ((byte*) Module1.bsa() + 0x34)) = 1;
+            *((int*) ((byte*) LL_GetGraphics() + 0x34)) = 1;
             this.SetUpForm(true);
         }
 
         private unsafe void Shadow2_Click(object sender, EventArgs e)
         {
-            *((int*) ((byte*) Module1.bsa() + 0x34)) = 2;
+            *((int*) ((byte*) LL_GetGraphics() + 0x34)) = 2;
             this.SetUpForm(true);
         }
 
         private unsafe void vsyncon_Click(object sender, EventArgs e)
         {
-            *((sbyte*) ((byte*) Module1.bsa() + 0x40)) = 1;
+            *((sbyte*) ((byte*) LL_GetGraphics() + 0x40)) = 1;
             this.SetUpForm(true);
         }
 
         private unsafe void vsyncoff_Click(object sender, EventArgs e)
         {
-            *((sbyte*) ((byte*) Module1.bsa() + 0x40)) = 0;
+            *((sbyte*) ((byte*) LL_GetGraphics() + 0x40)) = 0;
             this.SetUpForm(true);
         }
     }

@@ -168,6 +168,41 @@ namespace DaldaVan
             UpdateInput();
         }
 
+        /// <summary>
+        /// Handles Clear, or captures the first key or button pressed, or axis pushed past half
+        /// way, and closes the dialog.
+        /// </summary>
+        unsafe void UpdateInput()
+        {
+            if (m_bClearing)
+            {
+                m_pSelectedDevice = null;
+                m_nSelectedChannel = 0;
+                m_bSelectedAnalogue = false;
+                m_bSelectedInverted = false;
+                Close();
+                return;
+            }
+            foreach (IntPtr p in SlInput.Devices)
+            {
+                SlInputDevice* device = (SlInputDevice*)p.ToPointer();
+                for (int i = 0; i < device->m_nChannels; i++)
+                {
+                    float value = device->m_pChannels[i];
+                    bool analogue = i < device->m_nAxes;
+                    if (analogue ? Math.Abs(value) > 0.5f : value != 0)
+                    {
+                        m_pSelectedDevice = device;
+                        m_nSelectedChannel = i;
+                        m_bSelectedAnalogue = analogue;
+                        m_bSelectedInverted = value < 0;
+                        Close();
+                        return;
+                    }
+                }
+            }
+        }
+
         unsafe void AssignControl_Activated(object sender, EventArgs e)
         {
             // Reloaded on each activation, so a changed m_StringID takes effect the next time the

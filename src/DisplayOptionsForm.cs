@@ -1,4 +1,5 @@
 namespace DaldaVan{
+  using static DaldaVan.LauncherLibrary;
   using System.Windows.Forms;
   using System.Runtime.CompilerServices;
   using Microsoft.VisualBasic.CompilerServices;

@@ -269,6 +269,38 @@ namespace DaldaVan
             Hide();
         }
 
+        /// <summary>
+        /// Writes the current value of each option onto its button.
+        /// </summary>
+        unsafe void ShowConfiguration()
+        {
+            int nDevice = Renderer.GetCurrentDevice();
+            GraphicsData data = Utilities.OperatingSystemInfo().m_GraphicsData;
+            DeviceOpts.Text = new String(Renderer.GetDeviceNames()[nDevice]);
+            ScreenResOpts.Text = new String(Renderer.GetModeNames(nDevice)[Renderer.GetCurrentMode(nDevice)]);
+            GFXQualityOPts.Text = new String(Resources.GetString(LauncherStringID.SIDSTR_PERFORMANCE + data.m_certificationLevel));
+            DisplayOpts.Text = new String(Resources.GetString(LauncherStringID.SIDSTR_FULLSCREEN + data.m_WindowMode));
+        }
+
+        unsafe void DeviceButton_Click(object sender, EventArgs e)
+        {
+            Hide();
+            DevicesForm Devicesfrm = new DevicesForm(this);
+            Devicesfrm.SetUpForm(Renderer.GetDeviceNames(), Renderer.GetDeviceCount(), Renderer.GetCurrentDevice());
+            Devicesfrm.Show(this);
+            Devicesfrm.WindowState = FormWindowState.Normal;
+        }
+
+        unsafe void ScreenResButton_Click(object sender, EventArgs e)
+        {
+            Hide();
+            ResolutionForm Resolutionfrm = new ResolutionForm(this);
+            int nDevice = Renderer.GetCurrentDevice();
+            Resolutionfrm.SetUpForm(Renderer.GetModeNames(nDevice), Renderer.GetModeCount(nDevice), Renderer.GetCurrentMode(nDevice));
+            Resolutionfrm.Show(this);
+            Resolutionfrm.WindowState = FormWindowState.Normal;
+        }
+
         unsafe void DisplayOpts_Click(object sender, EventArgs e)
         {
             Hide();

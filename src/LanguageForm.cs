@@ -1,4 +1,5 @@
 namespace DaldaVan{
+  using static DaldaVan.LauncherLibrary;
   using System.Globalization;
   using System.Threading;
   using System.Windows.Forms;

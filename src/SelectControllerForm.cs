@@ -1,4 +1,5 @@
 namespace DaldaVan{
+  using static DaldaVan.LauncherLibrary;
   using System;
   using System.Windows.Forms;
 

@@ -64,6 +64,25 @@ namespace DaldaVan{
 			}
 		}
 		
+		/// <summary>
+		/// The parent is shown again when OK or Cancel closes this form.
+		/// </summary>
+		public unsafe SelectionForm(Form pParent) : this()
+		{
+			this.m_pParent = pParent;
+			this.SelectionArray = new Button[] { this.Selection0, this.Selection1, this.Selection2,
+			                                     this.Selection3, this.Selection4, this.Selection5,
+			                                     this.Selection6, this.Selection7, this.Selection8 };
+			this.NumControls = this.SelectionArray.Length;
+			this.GreyButton = Resources.GreyButton;
+			this.SelectedButton = Resources.SelectedButton;
+			this.NormalButton = Resources.NormalButton;
+			this.Cursor = Resources.GetCursor();
+			Utilities.SetWindowText();
+			IntPtr cinst = this.Handle;
+			Utilities.RegisterWindow(cinst.ToPointer());
+		}
+
 		private void InitializeComponent()
 		{
 			ComponentResourceManager localComponentResourceManager = new ComponentResourceManager(typeof(SelectionForm));
