@@ -1,6 +1,5 @@
 namespace DaldaVan.Tests
 {
-    using System.Globalization;
     using System.Linq;
     using System.Threading;
     using Xunit;
@@ -18,50 +17,32 @@ namespace DaldaVan.Tests
         [Fact]
         public void LanguageChoiceSetsTheCultureAndTheSettingAndOkSavesIt()
         {
-            CultureInfo culture = Thread.CurrentThread.CurrentUICulture;
-            try
-            {
-                LanguageForm language = Open<LanguageForm>("language");
-                Click(language, "Selection2");
-                Assert.Equal("de-DE", Thread.CurrentThread.CurrentUICulture.Name);
-                Assert.Equal(2, *(int*)LL_GetLanguageHelper());
-                Assert.Equal(2, *(int*)(Block + 56));
-                Click(language, "OkButton");
-                Assert.True(m_Launcher.Visible);
+            LanguageForm language = Open<LanguageForm>("language");
+            Click(language, "Selection2");
+            Assert.Equal("de-DE", Thread.CurrentThread.CurrentUICulture.Name);
+            Assert.Equal(2, *(int*)LL_GetLanguageHelper());
+            Assert.Equal(2, *(int*)(Block + 56));
+            Click(language, "OkButton");
+            Assert.True(m_Launcher.Visible);
 
-                *(int*)(Block + 56) = 0;
-                LL_RestoreUserSettings(Block);
-                Assert.Equal(2, *(int*)(Block + 56));
-            }
-            finally
-            {
-                Thread.CurrentThread.CurrentUICulture = culture;
-                *(int*)LL_GetLanguageHelper() = 0;
-            }
+            *(int*)(Block + 56) = 0;
+            LL_RestoreUserSettings(Block);
+            Assert.Equal(2, *(int*)(Block + 56));
         }
 
         [Fact]
         public void LanguageIndexIsShiftedByOneAndCancelRestoresTheSavedSettings()
         {
-            CultureInfo culture = Thread.CurrentThread.CurrentUICulture;
-            try
-            {
-                LanguageForm language = Open<LanguageForm>("language");
-                Click(language, "Selection4");
-                Assert.Equal("es-ES", Thread.CurrentThread.CurrentUICulture.Name);
-                Click(language, "Selection0");
-                Assert.Equal("en-US", Thread.CurrentThread.CurrentUICulture.Name);
-                Click(language, "Selection1");
-                Assert.Equal("fr-FR", Thread.CurrentThread.CurrentUICulture.Name);
-                Click(language, "CancelButton");
-                Assert.Equal(0, *(int*)(Block + 56));
-                Assert.True(m_Launcher.Visible);
-            }
-            finally
-            {
-                Thread.CurrentThread.CurrentUICulture = culture;
-                *(int*)LL_GetLanguageHelper() = 0;
-            }
+            LanguageForm language = Open<LanguageForm>("language");
+            Click(language, "Selection4");
+            Assert.Equal("es-ES", Thread.CurrentThread.CurrentUICulture.Name);
+            Click(language, "Selection0");
+            Assert.Equal("en-US", Thread.CurrentThread.CurrentUICulture.Name);
+            Click(language, "Selection1");
+            Assert.Equal("fr-FR", Thread.CurrentThread.CurrentUICulture.Name);
+            Click(language, "CancelButton");
+            Assert.Equal(0, *(int*)(Block + 56));
+            Assert.True(m_Launcher.Visible);
         }
 
         [Fact]

@@ -14,7 +14,6 @@ namespace DaldaVan.Tests
 
             *(int*)LL_GetLanguageHelper() = 3;
             LanguageForm language = (LanguageForm)Program.Open(new[] { "language" }, m_Launcher);
-            *(int*)LL_GetLanguageHelper() = 0;
             Assert.Equal(new[] { "English", "French", "German", "Italian", "Spanish" },
                          Enumerable.Range(0, 5).Select(i => Button(language, "Selection" + i).Text));
             Assert.True(Highlighted(language, "Selection3"));

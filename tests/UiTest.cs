@@ -1,6 +1,7 @@
 namespace DaldaVan.Tests
 {
     using System;
+    using System.Globalization;
     using System.IO;
     using System.Linq;
     using System.Threading;
@@ -15,12 +16,13 @@ namespace DaldaVan.Tests
 
     /// <summary>
     /// Each test starts with zeroes in the settings block and in the saved settings, which are
-    /// also the settings the launcher started with.
+    /// also the settings the launcher started with, and ends with the language it started with.
     /// </summary>
     [Collection("ui")]
     public abstract unsafe class UiTest : IDisposable
     {
         protected readonly Form m_Launcher = new Form();
+        readonly CultureInfo m_Culture = Thread.CurrentThread.CurrentUICulture;
 
         static UiTest()
         {
@@ -40,6 +42,8 @@ namespace DaldaVan.Tests
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 form.Dispose();
             m_Launcher.Dispose();
+            Thread.CurrentThread.CurrentUICulture = m_Culture;
+            *(int*)LL_GetLanguageHelper() = 0;
         }
 
         protected static byte* Block
