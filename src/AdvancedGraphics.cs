@@ -72,8 +72,8 @@ namespace DaldaVan
 
         /// <summary>
         /// Order matters here. The parent must be stored before any button can close this form, and
-        /// the window handle passed to Utilities.RegisterWindow is only read after InitializeComponent and
-        /// LoadForm have built the controls.
+        /// the window handle passed to Utilities.RegisterWindow is only read after
+        /// InitializeComponent and LoadForm have built the controls.
         /// </summary>
         public unsafe AdvancedGraphics(Form pParent)
         {
