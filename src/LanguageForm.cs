@@ -55,6 +55,9 @@ namespace DaldaVan{
     public unsafe override void OnCancelClick()
     {
       LL_RestoreUserSettings((void*)LL_GetGraphics());
+      // The helper and the culture that earlier clicks set go back to the restored language.
+      this.Selected = *(int*)(((byte*)LL_GetGraphics()) + 56);
+      this.SelectionChanged();
     }
 	}
 }

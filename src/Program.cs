@@ -47,7 +47,8 @@ namespace DaldaVan
                     controller.m_nSlot = args.Length > 1 ? int.Parse(args[1]) : 0;
                     controller.m_pExtraDataArray = SlInput.Devices;
                     int current = *(int*)((byte*)LL_GetPlayers() + controller.m_nSlot * 4 + 116);
-                    controller.SetUpForm(devices, devices.Length, Array.FindIndex(SlInput.Devices, p => (int)(SlInputDevice*)p == current));
+                    // A slot that holds no device yet offers the first one, as OK writes the choice.
+                    controller.SetUpForm(devices, devices.Length, Math.Max(0, Array.FindIndex(SlInput.Devices, p => (int)(SlInputDevice*)p == current)));
                     return controller;
                 case "sensor":
                     SensorForm sensor = new SensorForm(launcher, 0);

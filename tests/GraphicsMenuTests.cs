@@ -92,11 +92,14 @@ namespace DaldaVan.Tests
                 Assert.Equal(0, Block[offset]);
 
             *(int*)(Block + 44) = 2;
+            Block[61] = 1;
             Click(quality, "Selection3");
+            Click(quality, "OkButton");
             Assert.Equal(3, ((GraphicsData*)Block)->m_certificationLevel);
             Assert.Equal(2, *(int*)(Block + 44));
             Assert.Equal(0, *(int*)(Block + 40));
-            Assert.Equal(1, Block[60]);
+            Assert.Equal(0, Block[60]);
+            Assert.Equal(1, Block[61]);
             Assert.Equal(1, Block[64]);
         }
 

@@ -42,6 +42,8 @@ namespace DaldaVan.Tests
             Assert.Equal("fr-FR", Thread.CurrentThread.CurrentUICulture.Name);
             Click(language, "CancelButton");
             Assert.Equal(0, *(int*)(Block + 56));
+            Assert.Equal(0, *(int*)LL_GetLanguageHelper());
+            Assert.Equal("en-US", Thread.CurrentThread.CurrentUICulture.Name);
             Assert.True(m_Launcher.Visible);
         }
 
@@ -55,6 +57,10 @@ namespace DaldaVan.Tests
             Assert.Equal((int)(SlInputDevice*)SlInput.Devices[1], slots[1]);
             Assert.Equal(0, slots[0]);
             slots[1] = 0;
+
+            Click(Open<SelectControllerForm>("controller"), "OkButton");
+            Assert.Equal((int)(SlInputDevice*)SlInput.Devices[0], slots[0]);
+            slots[0] = 0;
         }
 
         [Fact]
