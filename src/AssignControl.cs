@@ -37,8 +37,7 @@ namespace DaldaVan
             Cursor = Resources.GetCursor();
             Utilities.SetWindowText();
             // Reading Handle creates the native window so RegisterWindow gets a valid handle.
-            IntPtr cinst = Handle;
-            Utilities.RegisterWindow((cinst.ToPointer()));
+            Utilities.RegisterWindow(Handle.ToPointer());
         }
         /// <summary>
         /// Clean up any resources being used.

@@ -30,8 +30,7 @@ namespace DaldaVan
             Utilities.SetWindowText();
             // Reading Handle forces the native window to be created, so RegisterWindow receives a
             // live window handle rather than none.
-            IntPtr cinst = Handle;
-            Utilities.RegisterWindow((cinst.ToPointer()));
+            Utilities.RegisterWindow(Handle.ToPointer());
         }
 
         /// <summary>

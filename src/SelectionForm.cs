@@ -79,8 +79,7 @@ namespace DaldaVan{
 			this.NormalButton = Resources.NormalButton;
 			this.Cursor = Resources.GetCursor();
 			Utilities.SetWindowText();
-			IntPtr cinst = this.Handle;
-			Utilities.RegisterWindow(cinst.ToPointer());
+			Utilities.RegisterWindow(this.Handle.ToPointer());
 		}
 
 		private void InitializeComponent()
