@@ -1,12 +1,10 @@
 namespace DaldaVan
 {
     using System;
-    using System.CodeDom.Compiler;
     using System.ComponentModel;
     using System.Drawing;
     using System.Runtime.InteropServices;
     using System.Runtime.ExceptionServices;
-    using System.Security;
     using System.Windows.Forms;
     using static DaldaVan.LauncherLibrary;
 

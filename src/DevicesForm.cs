@@ -1,7 +1,5 @@
 namespace DaldaVan{
   using System.Windows.Forms;
-  using System.Runtime.CompilerServices;
-  using Microsoft.VisualBasic.CompilerServices;
 
 	/// <summary>
 	/// No hooks are overridden, so a click only moves the highlight and OK or Cancel only closes

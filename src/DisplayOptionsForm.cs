@@ -1,8 +1,6 @@
 namespace DaldaVan{
   using static DaldaVan.LauncherLibrary;
   using System.Windows.Forms;
-  using System.Runtime.CompilerServices;
-  using Microsoft.VisualBasic.CompilerServices;
 
 	public partial class DisplayOptionsForm : SelectionForm
 	{

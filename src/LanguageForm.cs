@@ -3,8 +3,6 @@ namespace DaldaVan{
   using System.Globalization;
   using System.Threading;
   using System.Windows.Forms;
-  using System.Runtime.CompilerServices;
-  using Microsoft.VisualBasic.CompilerServices;
 
 	public partial class LanguageForm : SelectionForm
 	{

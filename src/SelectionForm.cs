@@ -3,7 +3,6 @@ namespace DaldaVan{
   using System.ComponentModel;
   using System.Drawing;
   using System.Runtime.InteropServices;
-  using System.Timers;
   using System.Windows.Forms;
 
 
