@@ -3,7 +3,6 @@ namespace DaldaVan
     using System;
     using System.ComponentModel;
     using System.Drawing;
-    using System.Runtime.InteropServices;
     using System.Runtime.ExceptionServices;
     using System.Windows.Forms;
     using static DaldaVan.LauncherLibrary;
@@ -546,7 +545,7 @@ namespace DaldaVan
         /// Redraws every toggle and level button from the current values in the settings block.
         /// Each pair or group gets exactly one SelectedButton image when its value is valid.
         /// </summary>
-        private unsafe void SetUpForm([MarshalAs(UnmanagedType.U1)] bool bFromClickEvent)
+        private unsafe void SetUpForm(bool bFromClickEvent)
         {
             // The settings block from LL_GetGraphics() holds five one-byte flags at consecutive
             // offsets: 60 (0x3C) ambient, 0x3D aliasing, 0x3E blur, 0x3F splash and 0x40 vsync.

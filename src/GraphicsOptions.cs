@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace DaldaVan
@@ -35,7 +34,7 @@ namespace DaldaVan
         /// <summary>
         /// Clean up any resources being used.
         /// </summary>
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)
             {

@@ -2,7 +2,6 @@ namespace DaldaVan{
   using System;
   using System.ComponentModel;
   using System.Drawing;
-  using System.Runtime.InteropServices;
   using System.Windows.Forms;
 
 
@@ -413,7 +412,7 @@ namespace DaldaVan{
 		}
 	
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		protected override void Dispose(bool disposing)
 		{
 		  if (disposing)
 		  {
