@@ -310,8 +310,7 @@ namespace DaldaVan
                                              new String(Resources.GetString(LauncherStringID.SIDSTR_MAXIMIZED_WINDOW))
                                          };
             int nCurrentOption = Utilities.OperatingSystemInfo().m_GraphicsData.m_WindowMode;
-            // The count 3 must equal the array length above.
-            Disoptfrm.SetUpForm(pUsageStringArray, 3, nCurrentOption);
+            Disoptfrm.SetUpForm(pUsageStringArray, pUsageStringArray.Length, nCurrentOption);
             Disoptfrm.Show(this);
             Disoptfrm.WindowState = FormWindowState.Normal;
         }
@@ -329,8 +328,7 @@ namespace DaldaVan
                                              new String(Resources.GetString(LauncherStringID.SIDSTR_CUSTOM)),
                                          };
             int nCurrentOption = Utilities.OperatingSystemInfo().m_GraphicsData.m_certificationLevel;
-            // The count 4 must equal the array length above.
-            GFXQualityfrm.SetUpForm(pUsageStringArray, 4, nCurrentOption);
+            GFXQualityfrm.SetUpForm(pUsageStringArray, pUsageStringArray.Length, nCurrentOption);
             GFXQualityfrm.Show(this);
             GFXQualityfrm.WindowState = FormWindowState.Normal;
         }
