@@ -108,12 +108,12 @@ namespace DaldaVan
         /// otherwise does not deliver to managed catch blocks.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose(bool d)
+        protected override void Dispose(bool disposing)
         {
             // When disposing, the finally block still runs base.Dispose(true) if freeing the
             // components throws. The finalizer path skips the managed components and only releases
             // the base form.
-            if (d)
+            if (disposing)
             {
                 try
                 {
