@@ -47,12 +47,12 @@ namespace DaldaVan{
     
 		public unsafe override void OnOkClick()
 		{
-			LL_SaveUserSettings((void*)LL_GetGraphics());
+			LL_SaveUserSettings(LL_GetGraphics());
 		}
 
     public unsafe override void OnCancelClick()
     {
-      LL_RestoreUserSettings((void*)LL_GetGraphics());
+      LL_RestoreUserSettings(LL_GetGraphics());
       // The helper and the culture that earlier clicks set go back to the restored language.
       this.Selected = *(int*)(((byte*)LL_GetGraphics()) + 56);
       this.SelectionChanged();
